@@ -1,0 +1,69 @@
+using UnityEngine;
+
+public class PracticeModeScript : MonoBehaviour
+{
+
+	[Header ("Players Array for Practice Mode")]
+	public GameObject[] truckPlayers;
+
+	[Header ("Levels GameObject in Hierarchy")]
+	public GameObject levelsObject;
+	public GameObject playScreenUIObj;
+	public GameObject mainCam;
+	GameObject CameraObjRef;
+
+    void Awake()
+    {
+		if (Singleton<GameManager>.Instance.gameStatus == GAME_STATUS.LEVEL_PLAY) {
+			if (Singleton<GameManager>.Instance.gameMode == GAME_MODE.PARKING_MODE) {
+
+				Singleton<UIManager> .Instance.HideAllUIElement ();
+
+				GameObject.Find ("MiniMapCircle").transform.localScale = new Vector3 (0, 0, 0);
+				levelsObject.SetActive (false);
+				if (Singleton<GameManager> .Instance.vehicleType == VEHICLE_TYPE.DUMP_TRUCK) {
+					PraticeModeCameraSetting (truckPlayers[3], 17, 6);
+				}
+				if (Singleton<GameManager> .Instance.vehicleType == VEHICLE_TYPE.PLOW_TRUCK) {
+					PraticeModeCameraSetting (truckPlayers[0], 17, 6);
+				}
+				if (Singleton<GameManager> .Instance.vehicleType == VEHICLE_TYPE.ROADROLLER) {
+					PraticeModeCameraSetting (truckPlayers[1], 17, 6);
+				}
+				if (Singleton<GameManager> .Instance.vehicleType == VEHICLE_TYPE.TANKER_TRUCK) {
+					PraticeModeCameraSetting (truckPlayers[2], 17, 6);
+				
+				}
+
+				Singleton<UIManager>.Instance.ShowUIElement (UIElementName.gamePlayScreen);
+				Singleton<UIManager>.Instance.ShowUIElement (UIElementName.levelInfoDialog);
+				playScreenUIObj.GetComponent<UIGamePlayScreen> ().cameraFollowObj = CameraObjRef;
+			}
+		}
+    }
+
+    void Start()
+    {
+        if (Singleton<GameManager>.Instance.gameStatus == GAME_STATUS.LEVEL_PLAY)
+        {
+			if (Singleton<GameManager>.Instance.gameMode == GAME_MODE.PARKING_MODE) {
+				GamePlayBGSoundManageMethod ();
+			}
+		}
+    }
+
+    void Update()
+    {
+
+    }
+
+	void PraticeModeCameraSetting  (GameObject currentPlayerObject , float localDistance , float localHeight )
+	{
+	}
+		
+    void GamePlayBGSoundManageMethod()
+    {
+        Singleton<SoundManager>.Instance.StopExcept(SoundName.Button);
+        Singleton<SoundManager>.Instance.Play(SoundName.GamePlay);
+    }
+}
