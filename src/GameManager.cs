@@ -17,6 +17,7 @@ public enum GAME_STATUS {
     REWARD_PANEL,
     SHOW_SUB_MENUE,
     GAME_QUIT,
+    LEVEL_SELECTION,
 };
 
 public enum TRUCK_TYPE
@@ -30,6 +31,8 @@ public enum GAME_MODE
 {
     LANDSCAPE=0,
     PORTRAIT,
+    CAREER_MODE,
+    PRACTICE_MODE,
 };
 
 public enum VEHICLE_TYPE
@@ -40,6 +43,10 @@ public enum VEHICLE_TYPE
     AIR_PLANE,
     BUS_FOR_MALE,
     BUS_FOR_FEMALE,
+    PLOW_TRUCK,
+    ROADROLLER,
+    DUMP_TRUCK,
+    WATER_TANKER,
 };
 
 /// <summary>

@@ -12,7 +12,7 @@ public class MainMenu : MonoBehaviour {
     {
         Time.timeScale = 1;
 
-        if (GameManager.Instance.gameStatus == GAME_STATUS.INIT) {
+        if (GameManager.Instance.gameStatus == GAME_STATUS.MAIN_MENU) {
 			UIManager.Instance.ShowUIElement (UIElementName.mainMenu);
 			print("print the main Menu to show Screen------------------------------------------");
         }
@@ -28,7 +28,7 @@ public class MainMenu : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
        
-		if( Input.GetKeyDown(KeyCode.Escape) && GameManager.Instance.gameStatus == GAME_STATUS.INIT)
+		if( Input.GetKeyDown(KeyCode.Escape) && GameManager.Instance.gameStatus == GAME_STATUS.MAIN_MENU)
 		{
 			UIManager.Instance.HideAllUIElement ();
 			UIManager.Instance.ShowUIElement (UIElementName.exit);

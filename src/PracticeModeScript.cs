@@ -15,7 +15,7 @@ public class PracticeModeScript : MonoBehaviour
     void Awake()
     {
 		if (Singleton<GameManager>.Instance.gameStatus == GAME_STATUS.LEVEL_PLAY) {
-			if (Singleton<GameManager>.Instance.gameMode == GAME_MODE.PARKING_MODE) {
+			if (Singleton<GameManager>.Instance.gameMode == GAME_MODE.PRACTICE_MODE) {
 
 				Singleton<UIManager> .Instance.HideAllUIElement ();
 
@@ -30,7 +30,7 @@ public class PracticeModeScript : MonoBehaviour
 				if (Singleton<GameManager> .Instance.vehicleType == VEHICLE_TYPE.ROADROLLER) {
 					PraticeModeCameraSetting (truckPlayers[1], 17, 6);
 				}
-				if (Singleton<GameManager> .Instance.vehicleType == VEHICLE_TYPE.TANKER_TRUCK) {
+				if (Singleton<GameManager> .Instance.vehicleType == VEHICLE_TYPE.WATER_TANKER) {
 					PraticeModeCameraSetting (truckPlayers[2], 17, 6);
 				
 				}
@@ -46,7 +46,7 @@ public class PracticeModeScript : MonoBehaviour
     {
         if (Singleton<GameManager>.Instance.gameStatus == GAME_STATUS.LEVEL_PLAY)
         {
-			if (Singleton<GameManager>.Instance.gameMode == GAME_MODE.PARKING_MODE) {
+			if (Singleton<GameManager>.Instance.gameMode == GAME_MODE.PRACTICE_MODE) {
 				GamePlayBGSoundManageMethod ();
 			}
 		}

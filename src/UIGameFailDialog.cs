@@ -63,7 +63,7 @@ public class UIGameFailDialog :UIElement {
     public void OnMainMenuBtn()
 	{
 		SoundManager.Instance.Stop (SoundName.LevelFail);
-		GameManager.Instance.gameStatus = GAME_STATUS.INIT;
+		GameManager.Instance.gameStatus = GAME_STATUS.MAIN_MENU;
 		ButtonClickSound ();
 		Application.LoadLevel (Application.loadedLevel);
 		GameManager.Instance.HideRCCCanvas ();

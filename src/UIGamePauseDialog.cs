@@ -66,7 +66,7 @@ public class UIGamePauseDialog : UIElement {
 	{
 		ButtonClickSound ();
 		Time.timeScale = 1;
-		GameManager.Instance.gameStatus = GAME_STATUS.INIT;
+		GameManager.Instance.gameStatus = GAME_STATUS.MAIN_MENU;
 
 		Application.LoadLevel (Application.loadedLevel);
 		print ("Enter in pause Main Menu Btn Click");

@@ -32,7 +32,7 @@ public class UIGameWinDialog : UIElement
 
     void OnEnable()
     {
-        if (Singleton<GameManager>.Instance.gameStatus == GAME_STATUS.LEVEL_PLAY || Singleton<GameManager>.Instance.gameStatus == GAME_STATUS.GAME_WIN)
+        if (Singleton<GameManager>.Instance.gameStatus == GAME_STATUS.LEVEL_PLAY || Singleton<GameManager>.Instance.gameStatus == GAME_STATUS.LEVEL_WON)
         {
             Singleton<GameManager>.Instance.DisableRCCSound(Singleton<GameManager>.Instance.playerGameObject);
 
@@ -93,7 +93,7 @@ public class UIGameWinDialog : UIElement
     {
 
         Singleton<SoundManager>.Instance.Stop(SoundName.LevelComplete);
-        Singleton<GameManager>.Instance.gameStatus = GAME_STATUS.INIT;
+        Singleton<GameManager>.Instance.gameStatus = GAME_STATUS.MAIN_MENU;
         ButtonClickSound();
         Application.LoadLevel(Application.loadedLevel);
         print("MainMenu");

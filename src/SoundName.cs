@@ -1,0 +1,9 @@
+public enum SoundName
+{
+    Button,
+    MainMenu,
+    SelectionScene,
+    GamePlay,
+    LevelComplete,
+    LevelFail,
+}
