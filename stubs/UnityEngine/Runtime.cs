@@ -87,11 +87,11 @@ namespace UnityEngine
             foreach (MonoBehaviour mb in behaviours.ToList())
                 if (mb.live && mb.started) Send(mb, "Update");
             foreach (Coroutine c in coroutines.ToList())
-                if (!c.done && FrameCount >= c.resumeFrame && time >= c.resumeAt) Advance(c);
+                if (!c.done && FrameCount >= c.resumeFrame && time + 1e-6 >= c.resumeAt) Advance(c);
             coroutines.RemoveAll(c => c.done);
             Triggers();
             keys.Clear();
-            time += Time.deltaTime;
+            time += 0.02 * Time.timeScale;
             FrameCount++;
             foreach (Object o in destroyQueue.ToList()) DestroyNow(o);
             destroyQueue.Clear();
