@@ -135,8 +135,10 @@ public class GameHost
         if (game.playerGameObject != null && game.playerGameObject.activeInHierarchy)
         {
             Vector3 at = game.playerGameObject.transform.position;
-            text.Append("driving " + game.playerGameObject.name + " at (" + at.x + ", " + at.z + ")\n");
+            text.Append("driving " + game.playerGameObject.name + " at (" + Math.Round(at.x, 1) + ", " + Math.Round(at.z, 1) + ")\n");
         }
+        string props = string.Join(", ", Scene.Props.Where(p => GameObject.Find(p) != null));
+        if (props.Length > 0) text.Append("in view: " + props + "\n");
         var sounds = Below(SoundManager.Instance.gameObject).Select(g => g.GetComponent<AudioSource>()).Where(s => s != null && s.isPlaying)
             .Select(s => s.GetComponent<SoundClass>() != null ? s.GetComponent<SoundClass>().name.ToString() : s.name);
         text.Append("sounds playing: " + string.Join(", ", sounds) + "\n");

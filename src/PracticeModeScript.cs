@@ -59,6 +59,13 @@ public class PracticeModeScript : MonoBehaviour
 
 	void PraticeModeCameraSetting  (GameObject currentPlayerObject , float localDistance , float localHeight )
 	{
+		Singleton<GameManager>.Instance.playerGameObject = currentPlayerObject;
+		CameraObjRef = currentPlayerObject.transform.GetChild (0).gameObject;
+		mainCam.GetComponent<CameraFollow> ().playerCar = CameraObjRef.transform;
+		mainCam.GetComponent<CameraFollow> ().distance = localDistance;
+		mainCam.GetComponent<CameraFollow> ().height = localHeight;
+		currentPlayerObject.GetComponent<RCCCarControllerV2> ().enabled = true;
+		currentPlayerObject.GetComponent<Rigidbody> ().isKinematic = false;
 	}
 		
     void GamePlayBGSoundManageMethod()

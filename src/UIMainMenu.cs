@@ -108,7 +108,7 @@ public class UIMainMenu : UIElement
     {
         ButtonClickSound();
         Singleton<UIManager>.Instance.HideAllUIElement();
-            Singleton<UIManager>.Instance.ShowUIElement(UIElementName.levelSelection);
+            Singleton<UIManager>.Instance.ShowUIElement(UIElementName.gameMode);
     }
 
     public void OnRateUsBtn()
