@@ -15,6 +15,7 @@ public class iTween : MonoBehaviour
 
     Kind kind;
     Vector3[] points;
+    Vector3 reached;
     float duration, delay, elapsed;
     LoopType loopType;
     bool backward;
@@ -65,6 +66,7 @@ public class iTween : MonoBehaviour
         iTween tween = target.AddComponent<iTween>();
         tween.kind = kind;
         tween.points = points;
+        tween.reached = points[0];
         tween.duration = Number(args, "speed") > 0 ? length / Number(args, "speed") : args.ContainsKey("time") ? Number(args, "time") : 1;
         tween.delay = Number(args, "delay");
         object loop = args["looptype"];
@@ -76,7 +78,9 @@ public class iTween : MonoBehaviour
         if (delay > 0) { delay -= Time.deltaTime; return; }
         elapsed += Time.deltaTime;
         float done = duration <= 0 ? 1 : Math.Min(elapsed / duration, 1);
-        Apply(PointAt(backward ? 1 - done : done));
+        Vector3 next = PointAt(backward ? 1 - done : done);
+        Apply(next - reached);
+        reached = next;
         if (done < 1) return;
         elapsed = 0;
         if (loopType == LoopType.none) Destroy(this);
@@ -98,10 +102,15 @@ public class iTween : MonoBehaviour
         return points[points.Length - 1];
     }
 
-    void Apply(Vector3 value)
+    /// <summary>Adds this frame's change to the object's current value, so other changes made meanwhile stay.</summary>
+    void Apply(Vector3 change)
     {
-        if (kind == Kind.Move) transform.position = value;
-        else if (kind == Kind.Rotate) transform.localRotation = Quaternion.Euler(value.x, value.y, value.z);
-        else transform.localScale = value;
+        if (kind == Kind.Move) transform.position = transform.position + change;
+        else if (kind == Kind.Rotate)
+        {
+            Vector3 angles = transform.localRotation.eulerAngles + change;
+            transform.localRotation = Quaternion.Euler(angles.x, angles.y, angles.z);
+        }
+        else transform.localScale = transform.localScale + change;
     }
 }
