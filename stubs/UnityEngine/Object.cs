@@ -124,10 +124,8 @@ namespace UnityEngine
         public GameObject gameObject { get { return owner; } }
         public Transform transform { get { return owner.transform; } }
         public override string name { get { return owner.name; } set { owner.name = value; } }
-        public string tag { get { return owner.tag; } set { owner.tag = value; } }
 
         public T GetComponent<T>() where T : class { return owner.GetComponent<T>(); }
-        public bool CompareTag(string t) { return owner.CompareTag(t); }
     }
 
     public class Transform : Component
