@@ -16,7 +16,7 @@ public class iTween : MonoBehaviour
     Kind kind;
     Vector3[] points;
     Vector3 reached;
-    float duration, delay, elapsed;
+    float length, duration, delay, elapsed;
     LoopType loopType;
     bool backward;
 
@@ -67,6 +67,7 @@ public class iTween : MonoBehaviour
         tween.kind = kind;
         tween.points = points;
         tween.reached = points[0];
+        tween.length = length;
         tween.duration = Number(args, "speed") > 0 ? length / Number(args, "speed") : args.ContainsKey("time") ? Number(args, "time") : 1;
         tween.delay = Number(args, "delay");
         object loop = args["looptype"];
@@ -89,9 +90,7 @@ public class iTween : MonoBehaviour
 
     Vector3 PointAt(float fraction)
     {
-        float total = 0;
-        for (int i = 1; i < points.Length; i++) total += (points[i] - points[i - 1]).magnitude;
-        float left = total * fraction;
+        float left = length * fraction;
         for (int i = 1; i < points.Length; i++)
         {
             Vector3 step = points[i] - points[i - 1];
