@@ -60,10 +60,13 @@ namespace UnityEngine
 
         public static void PressKey(KeyCode key) { pendingKeys.Add(key); }
 
-        public static List<GameObject> AllObjects()
+        public static List<GameObject> AllObjects() { return SelfAndBelow(roots); }
+
+        /// <summary>The objects and everything under them, depth first, in hierarchy order.</summary>
+        static List<GameObject> SelfAndBelow(IEnumerable<GameObject> tops)
         {
             var all = new List<GameObject>();
-            var stack = new Stack<GameObject>(Enumerable.Reverse(roots));
+            var stack = new Stack<GameObject>(tops.Reverse());
             while (stack.Count > 0)
             {
                 GameObject g = stack.Pop();
@@ -118,10 +121,11 @@ namespace UnityEngine
             if (o is GameObject go)
             {
                 if (go.activeInHierarchy) Deactivate(go);
-                foreach (GameObject g in SelfAndBelow(go).ToList())
+                List<GameObject> below = SelfAndBelow(new[] { go });
+                foreach (GameObject g in below)
                     foreach (Component c in g.components) Forget(c);
                 if (go.transform.parent != null) go.transform.parent.children.Remove(go.transform); else roots.Remove(go);
-                foreach (GameObject g in SelfAndBelow(go)) g.destroyed = true;
+                foreach (GameObject g in below) g.destroyed = true;
             }
             else if (o is Component c)
             {
@@ -129,12 +133,6 @@ namespace UnityEngine
                 c.gameObject.components.Remove(c);
                 Forget(c);
             }
-        }
-
-        static IEnumerable<GameObject> SelfAndBelow(GameObject go)
-        {
-            yield return go;
-            foreach (Transform t in go.transform.children) foreach (GameObject g in SelfAndBelow(t.gameObject)) yield return g;
         }
 
         static void Forget(Component c)
