@@ -80,12 +80,7 @@ namespace UnityEngine
         public static void Step()
         {
             keys.Clear(); keys.UnionWith(pendingKeys); pendingKeys.Clear();
-            for (bool any = true; any;)
-            {
-                any = false;
-                foreach (MonoBehaviour mb in behaviours.ToList())
-                    if (mb.live && !mb.started) { mb.started = any = true; Send(mb, "Start"); }
-            }
+            RunPendingStarts();
             foreach (MonoBehaviour mb in behaviours.ToList())
                 if (mb.live && mb.started) Send(mb, "Update");
             foreach (Coroutine c in coroutines.ToList())
@@ -100,6 +95,17 @@ namespace UnityEngine
             if (loadPending) Load();
         }
 
+        /// <summary>Start, once, for every live behaviour that has not had it, including those its peers' Starts enable.</summary>
+        static void RunPendingStarts()
+        {
+            for (bool any = true; any;)
+            {
+                any = false;
+                foreach (MonoBehaviour mb in behaviours.ToList())
+                    if (mb.live && !mb.started) { mb.started = any = true; Send(mb, "Start"); }
+            }
+        }
+
         internal static void RequestLoad() { loadPending = true; }
 
         static void Load()
@@ -111,6 +117,8 @@ namespace UnityEngine
             try { SceneBuilder(); } finally { loading = false; }
             foreach (GameObject root in roots.Where(r => !before.Contains(r)).ToList())
                 if (root.activeInHierarchy) Activate(root);
+            // The new scene's Starts run before its first frame is shown, as in Unity.
+            RunPendingStarts();
         }
 
         internal static void QueueDestroy(Object o) { destroyQueue.Add(o); }
