@@ -60,6 +60,7 @@ public class RemainingTime : MonoBehaviour
 				break;
 		
 			}
+			Singleton<GameManager> .Instance.fuelEmpty = false;
 		}
 	}
 		
@@ -113,6 +114,7 @@ public class RemainingTime : MonoBehaviour
 		TimeInSeconds = 60;
 		Time.timeScale = 1;
 		Singleton<GameManager> .Instance.fuelEmpty = false;
+		Singleton<GameManager> .Instance.ShowRCCCanvas ();
 		Singleton<UIManager> .Instance.HideAllUIElement ();
 
 		Singleton<UIManager> .Instance.ShowUIElement (UIElementName.gamePlayScreen);

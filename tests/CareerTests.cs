@@ -133,13 +133,13 @@ public class CareerTests : GameTest
         Assert.Contains("sounds playing: LevelFail", fail);
         string more = Do("click GameFailDialog/WatchVideoBtn");
         Assert.Contains("time left 60 s\nscreen GamePlayScreen", more);
+        Assert.Contains("controls RCC_Canvas", more);
         Assert.Contains("screen GameFailDialog", Do("wait 62"));
         string replay = Do("click GameFailDialog/ReplayBtn", "wait 0.1");
         Assert.Contains("time left 180 s", replay);
         Assert.Contains("screen LevelInfoDialog", replay);
-        RemainingTime.TimeInSeconds = 0;
-        GameManager.Instance.fuelEmpty = false;
-        Assert.Contains("screen MainMenu", Do("click LevelInfoDialog/HideInfoDialogButton", "click GameFailDialog/MainMenuBtn"));
+        Assert.Contains("screen GameFailDialog", Do("click LevelInfoDialog/HideInfoDialogButton", "wait 185"));
+        Assert.Contains("screen MainMenu", Do("click GameFailDialog/MainMenuBtn"));
     }
 
     [Fact]
