@@ -18,7 +18,7 @@ public class GameHost
 
     const string Usage = "commands: click <Screen>/<Button>, key <KeyCode>, wait <seconds>, drive <vehicle> <object>, quit";
 
-    int urlsShown, errorsShown;
+    int urlsShown, adsShown, errorsShown;
 
     public static GameHost Start(string prefsPath)
     {
@@ -119,7 +119,7 @@ public class GameHost
     }
 
     /// <summary>What a player would see: status, screens with their buttons, images and texts,
-    /// sounds, banner, opened URLs and unlocked levels.</summary>
+    /// sounds, banner, ads shown since the last print (not analytics events), opened URLs and unlocked levels.</summary>
     public string Show()
     {
         var text = new StringBuilder();
@@ -144,6 +144,8 @@ public class GameHost
         text.Append("sounds playing: " + string.Join(", ", sounds) + "\n");
         text.Append("banner " + (ConsoliAds.Instance.bannerShown ? "shown" : "hidden")
             + " | unlocked levels 1-" + PlayerPrefs.GetInt("trackcounter", 1) + "\n");
+        List<string> ads = ConsoliAds.Instance.shown;
+        for (; adsShown < ads.Count; adsShown++) if (!ads[adsShown].StartsWith("event ")) text.Append("ad shown: " + ads[adsShown] + "\n");
         for (; urlsShown < EngineHost.OpenedUrls.Count; urlsShown++) text.Append("opened " + EngineHost.OpenedUrls[urlsShown] + "\n");
         for (; errorsShown < EngineHost.Errors.Count; errorsShown++) text.Append("script error: " + EngineHost.Errors[errorsShown].Message + "\n");
         if (Ended) text.Append("game closed\n");

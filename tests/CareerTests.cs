@@ -14,6 +14,7 @@ public class CareerTests : GameTest
         Assert.Single(UIManager.Instance.UIElementList, s => s.gameObject.activeSelf);
         Assert.Contains("sounds playing: MainMenu", shown);
         Assert.Contains("banner shown", shown);
+        Assert.Contains("\nad shown: interstitial 0", shown);
     }
 
     [Fact]
