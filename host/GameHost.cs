@@ -144,8 +144,7 @@ public class GameHost
         text.Append("sounds playing: " + string.Join(", ", sounds) + "\n");
         text.Append("banner " + (ConsoliAds.Instance.bannerShown ? "shown" : "hidden")
             + " | unlocked levels 1-" + PlayerPrefs.GetInt("trackcounter", 1) + "\n");
-        List<string> ads = ConsoliAds.Instance.shown;
-        for (; adsShown < ads.Count; adsShown++) if (!ads[adsShown].StartsWith("event ")) text.Append("ad shown: " + ads[adsShown] + "\n");
+        for (; adsShown < ConsoliAds.Instance.shown.Count; adsShown++) text.Append("ad shown: " + ConsoliAds.Instance.shown[adsShown] + "\n");
         for (; urlsShown < EngineHost.OpenedUrls.Count; urlsShown++) text.Append("opened " + EngineHost.OpenedUrls[urlsShown] + "\n");
         for (; errorsShown < EngineHost.Errors.Count; errorsShown++) text.Append("script error: " + EngineHost.Errors[errorsShown].Message + "\n");
         if (Ended) text.Append("game closed\n");

@@ -30,5 +30,6 @@ public class ConsoliAds
 
     public string RateUsURL() { return "https://store.example/rate-us"; }
 
-    public void LogEvent(string category, string action, string label) { shown.Add("event " + category + "/" + action + "/" + label); }
+    /// <summary>Analytics: nothing a player sees, so nothing is recorded.</summary>
+    public void LogEvent(string category, string action, string label) { }
 }

@@ -66,7 +66,7 @@ public class MenuAndPracticeTests : GameTest
         ConsoliAds.Instance.HideBanner();
         int shownAds = ConsoliAds.Instance.shown.Count;
         Assert.Contains("banner hidden", Do("click MainMenu/PlayBtn", "click GameMode/BackBtn"));
-        Assert.Equal(shownAds, ConsoliAds.Instance.shown.Count(a => !a.StartsWith("event")));
+        Assert.Equal(shownAds, ConsoliAds.Instance.shown.Count);
     }
 
     [Fact]
