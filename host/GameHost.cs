@@ -163,12 +163,7 @@ public class GameHost
 
     static IEnumerable<GameObject> Below(GameObject root)
     {
-        for (int i = 0; i < root.transform.childCount; i++)
-        {
-            GameObject child = root.transform.GetChild(i).gameObject;
-            yield return child;
-            foreach (GameObject below in Below(child)) yield return below;
-        }
+        return EngineHost.SelfAndBelow(new[] { root }).Skip(1);
     }
 
     static string Describe(GameObject root)

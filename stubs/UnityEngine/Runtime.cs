@@ -63,7 +63,7 @@ namespace UnityEngine
         public static List<GameObject> AllObjects() { return SelfAndBelow(roots); }
 
         /// <summary>The objects and everything under them, depth first, in hierarchy order.</summary>
-        static List<GameObject> SelfAndBelow(IEnumerable<GameObject> tops)
+        public static List<GameObject> SelfAndBelow(IEnumerable<GameObject> tops)
         {
             var all = new List<GameObject>();
             var stack = new Stack<GameObject>(tops.Reverse());
