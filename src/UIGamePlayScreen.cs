@@ -37,6 +37,7 @@ public class UIGamePlayScreen : UIElement
 
     void Awake()
     {
+        ApplyAdListener();
         levelSixCameraCounter = 0;
         GameObject.Find("PrisonerBus").GetComponent<RCCCarControllerV2>().enabled = false;
         GameObject.Find("AirPortBus").GetComponent<RCCCarControllerV2>().enabled = false;
@@ -161,7 +162,6 @@ public class UIGamePlayScreen : UIElement
 
     void init()
     {
-        ApplyAdListener();
         isFirstTime = true;
         mainCameraObj = GameObject.Find("MainCamera").GetComponent<Camera>();
         print(" --------------------------- UI MANAGER , GAME PLAY SCREEN --------------------------- ");

@@ -171,6 +171,8 @@ public class CareerTests : GameTest
         string info = Do("click GamePlayScreen/LevelInfoBtn");
         Assert.Contains("LevelDescription=LevelInfo4", info);
         Assert.DoesNotContain("screen GamePlayScreen", info);
+        Do("click LevelInfoDialog/HideInfoDialogButton", "click GamePlayScreen/CameraBtn");
+        Assert.Equal(135, target.localRotation.eulerAngles.y);
     }
 
     [Fact]
