@@ -46,7 +46,7 @@ public class UIRewardedVideoDialog : UIElement {
         crossBtn.onClick.AddListener(OnCrossBtn);
     }
 
-    void OnMainMenuBtn() { Time.timeScale = 1; Singleton<UIManager>.Instance.HideAllUIElement(); Singleton<UIManager>.Instance.HideUIElement(UIElementName.mainMenu); }
+    void OnMainMenuBtn() { Time.timeScale = 1; Singleton<UIManager>.Instance.HideAllUIElement(); Singleton<UIManager>.Instance.ShowUIElement(UIElementName.mainMenu); }
 
     void OnRewardedVideoBtn()
     {

@@ -97,6 +97,8 @@ public class MenuAndPracticeTests : GameTest
         string cross = Do("click RewardedVideoDialog/CrossBtn");
         Assert.Contains("screen GameFailDialog", cross);
         Assert.Contains("time stopped", cross);
+        UIManager.Instance.ShowUIElement(UIElementName.rewardedVideoDialog);
+        Assert.Contains("screen MainMenu |", Do("click RewardedVideoDialog/MainMenuBtn"));
     }
 
     [Theory]
