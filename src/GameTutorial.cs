@@ -58,12 +58,12 @@ public class GameTutorial : MonoBehaviour
         // Only the button whose name plus "Label" matches the current label advances the tutorial.
         if (buttonsLabel[labelCounter].gameObject.name == gameObject.name + "Label")
         {
+            ChangeButtonStateMethod(buttonsLabel[labelCounter], false);
             // Pause, Camera and LevelInfo buttons hide their label without advancing the step.
             if (gameObject.name != "PauseBtn" && gameObject.name != "CameraBtn" && gameObject.name != "LevelInfoBtn")
             {
                 labelCounter++;
             }
-            ChangeButtonStateMethod(buttonsLabel[labelCounter - 1], false);
             // Labels 0 to 4 form the sequence. Once the counter reaches 5, no further label is
             // shown and speed returns to 1.
             if (labelCounter < 5 && gameObject.name != "PauseBtn" && gameObject.name != "CameraBtn" && gameObject.name != "LevelInfoBtn")
