@@ -27,8 +27,7 @@ private List<AudioSource> Sounds;
 
 	sound = Sounds.Find(s => s.gameObject.GetComponent<SoundClass>().name == n);
 		sound.Play (delayTime);
-	if(isLoop)
-        sound.loop=true;
+		sound.loop=isLoop;
 	}
 
 	public void Play(SoundName n)
@@ -57,8 +56,7 @@ private List<AudioSource> Sounds;
 		
 		sound = Sounds.Find(s => s.gameObject.GetComponent<SoundClass>().name == n);
 		sound.Play ();
-		if(isLoop)
-			sound.loop=true;
+		sound.loop=isLoop;
 	}
 
 	public void Play(SoundName[] soundNames , bool isLoop,  ulong delayTime)
