@@ -64,10 +64,9 @@ private List<AudioSource> Sounds;
 		foreach(SoundName soundName in soundNames)
 		{   
 
-			SoundName sn = soundName;
 			AudioSource sound;
 
-			sound = Sounds.Find(s => s.gameObject.GetComponent<SoundClass>().name == sn);
+			sound = Sounds.Find(s => s.gameObject.GetComponent<SoundClass>().name == soundName);
 			sound.Play (delayTime);
 			sound.loop = isLoop;
 		}
@@ -77,10 +76,9 @@ private List<AudioSource> Sounds;
 		foreach(SoundName soundName in soundNames)
 		{   
 
-			SoundName sn = soundName;
 			AudioSource sound;
 
-			sound = Sounds.Find(s => s.gameObject.GetComponent<SoundClass>().name == sn);
+			sound = Sounds.Find(s => s.gameObject.GetComponent<SoundClass>().name == soundName);
 			sound.Play (delayTime);
 		}
 	}
@@ -90,10 +88,9 @@ private List<AudioSource> Sounds;
 		foreach(SoundName soundName in soundNames)
 		{   
 
-			SoundName sn = soundName;
 			AudioSource sound;
 
-			sound = Sounds.Find(s => s.gameObject.GetComponent<SoundClass>().name == sn);
+			sound = Sounds.Find(s => s.gameObject.GetComponent<SoundClass>().name == soundName);
 			sound.Play ();
 			sound.loop = isLoop;
 		}
@@ -104,10 +101,9 @@ private List<AudioSource> Sounds;
 		foreach(SoundName soundName in soundNames)
 		{   
 
-			SoundName sn = soundName;
 			AudioSource sound;
 
-			sound = Sounds.Find(s => s.gameObject.GetComponent<SoundClass>().name == sn);
+			sound = Sounds.Find(s => s.gameObject.GetComponent<SoundClass>().name == soundName);
 			sound.Play ();
 		}
 	}
@@ -145,8 +141,7 @@ private List<AudioSource> Sounds;
 		List<AudioSource> sounds = new List<AudioSource>();
 		foreach(var soundName in soundNames)
 		{
-		  SoundName sn = soundName;
-		  AudioSource sound = Sounds.Find(s =>s.gameObject.GetComponent<SoundClass>().name == sn);
+		  AudioSource sound = Sounds.Find(s =>s.gameObject.GetComponent<SoundClass>().name == soundName);
 
 			sounds.Add (sound);
 
