@@ -167,7 +167,7 @@ public class LevelLogic : MonoBehaviour
 		}
 	}
 
-	IEnumerator Passengers_Animation_Method (int i )
+	IEnumerator Passengers_Animation_Method (int waitSec )
 	{
 		Singleton<GameManager> .Instance.HideMiniMap ();
 		RemainingTime.IsPaused = true;
@@ -189,7 +189,7 @@ public class LevelLogic : MonoBehaviour
 
 			 
 		}
-		yield return new WaitForSeconds (i);
+		yield return new WaitForSeconds (waitSec);
 	
 
 		// Check If Level is 5 Then Game Win
@@ -262,8 +262,7 @@ public class LevelLogic : MonoBehaviour
 
 	void ChangeCamera (string vehicleName ,float localDistance , float localHeight )
 	{
-		GameObject newPlayer = GameObject.Find (vehicleName);
-		Singleton<GameManager> .Instance.playerGameObject = newPlayer;
+		Singleton<GameManager> .Instance.playerGameObject = GameObject.Find (vehicleName);
 		mainCamera.GetComponent<CameraFollow> ().playerCar = GameObject.Find (vehicleName).transform.GetChild (0).transform;
 		mainCamera.GetComponent<CameraFollow> ().distance = localDistance;
 		mainCamera.GetComponent<CameraFollow> ().height = localHeight;
