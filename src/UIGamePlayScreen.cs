@@ -31,7 +31,7 @@ public class UIGamePlayScreen : UIElement
 
     Quaternion currentRotation;
 
-    float value;
+    float cameraAngle;
 
     public static int levelSixCameraCounter;
 
@@ -48,7 +48,7 @@ public class UIGamePlayScreen : UIElement
     // Use this for initialization
     void Start()
     {
-        value = 45;
+        cameraAngle = 45;
         if (Singleton<GameManager>.Instance.gameStatus == GAME_STATUS.LEVEL_PLAY)
         {
             currentRotation = cameraFollowObj.transform.localRotation;
@@ -106,12 +106,12 @@ public class UIGamePlayScreen : UIElement
     public void OnCameraChangeBtn()
     {
         ButtonClickSound();
-        if (value == 360)
+        if (cameraAngle == 360)
         {
-            value = 0;
+            cameraAngle = 0;
         }
-        cameraFollowObj.transform.localRotation = Quaternion.Euler(0, value, 0);
-        value = value + 45;
+        cameraFollowObj.transform.localRotation = Quaternion.Euler(0, cameraAngle, 0);
+        cameraAngle = cameraAngle + 45;
     }
     public void OnPauseBtn()
     {
