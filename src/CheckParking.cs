@@ -31,10 +31,10 @@ public class CheckParking : MonoBehaviour {
         }
     }
 
-    IEnumerator playAnimation(int ttime)
+    IEnumerator playAnimation(int wait)
     { 
 		unloadTruck.GetComponent<Animation> ().Play ("Take 001");
-        yield return new WaitForSeconds(ttime);
+        yield return new WaitForSeconds(wait);
         unloadTruck.SetActive(false);
     }
 
