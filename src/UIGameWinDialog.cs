@@ -38,12 +38,12 @@ public class UIGameWinDialog : UIElement
 
             Singleton<GameManager>.Instance.currentGameLevel++;
 
-            int j = PlayerPrefs.GetInt("trackcounter", 1);
+            int trackCounter = PlayerPrefs.GetInt("trackcounter", 1);
 
-            if (j < 6 && Singleton<GameManager>.Instance.currentGameLevel > j)
+            if (trackCounter < 6 && Singleton<GameManager>.Instance.currentGameLevel > trackCounter)
             {
-                j++;
-                PlayerPrefs.SetInt("trackcounter", j);
+                trackCounter++;
+                PlayerPrefs.SetInt("trackcounter", trackCounter);
             }
 
 
