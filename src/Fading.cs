@@ -28,7 +28,7 @@ public class Fading : MonoBehaviour {
 
 		if (isFadeOut) {
 
-			tempAlpha = base.gameObject.GetComponent<Image>().color.a;
+			tempAlpha = gameObject.GetComponent<Image>().color.a;
 
 			tempAlpha = tempAlpha - Mathf.Lerp (fadeInRange, fadeOutRange, Time.deltaTime * speed);
 
@@ -38,12 +38,12 @@ public class Fading : MonoBehaviour {
 			}
 
 			if (tempAlpha > fadeInRange) {
-				base.gameObject.GetComponent<Image>().color -= new Color (0, 0, 0, Mathf.Lerp (fadeInRange, fadeOutRange, Time.deltaTime * speed));
+				gameObject.GetComponent<Image>().color -= new Color (0, 0, 0, Mathf.Lerp (fadeInRange, fadeOutRange, Time.deltaTime * speed));
 			}
 		}
 
 		if (isFadeIn) {
-			tempAlpha = base.gameObject.GetComponent<Image>().color.a;
+			tempAlpha = gameObject.GetComponent<Image>().color.a;
 			tempAlpha = tempAlpha + Mathf.Lerp (fadeInRange, fadeOutRange, Time.deltaTime * speed);
 
 			if (tempAlpha >= fadeOutRange) {
@@ -52,7 +52,7 @@ public class Fading : MonoBehaviour {
 			}
 		
 			if (tempAlpha < fadeOutRange) {
-				base.gameObject.GetComponent<Image> ().color += new Color (0, 0, 0, Mathf.Lerp (fadeInRange, fadeOutRange, Time.deltaTime * speed));
+				gameObject.GetComponent<Image> ().color += new Color (0, 0, 0, Mathf.Lerp (fadeInRange, fadeOutRange, Time.deltaTime * speed));
 			}
 		}
 
