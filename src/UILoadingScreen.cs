@@ -45,7 +45,7 @@ public class UILoadingScreen : UIElement {
 	void Update () {
 		
 	}
-	#region CreditsCoroutines
+	#region LoadingCoroutines
 	private IEnumerator WaitForLoadingScreen()
 	{
 		// The scene change waits a fixed 6 seconds, whatever the bar's progress.
@@ -60,7 +60,7 @@ public class UILoadingScreen : UIElement {
 	}
 	#endregion
 
-	#region CreditsCoroutines
+	#region LoadingCoroutines
 	/// <summary>
 	/// Each step waits about 0.01s and sets the width to i/200, so i = 200 is full. The steps end
 	/// on frames, so filling takes at least 200 frames.
@@ -79,7 +79,7 @@ public class UILoadingScreen : UIElement {
 	}
 	#endregion
 
-	#region CreditsCoroutines
+	#region LoadingCoroutines
 	private IEnumerator LoadingText(){
 		yield return new WaitForSeconds (1f);
 		for (int i = 0; i < 4; i++) {
