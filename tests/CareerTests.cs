@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The career jobs: menus to a level, each level played to its win, and the dialogs around it.</summary>
+/// <summary>Career play: menus to a level, each level played to its win, and the dialogs around it.</summary>
 public class CareerTests : GameTest
 {
     [Fact]

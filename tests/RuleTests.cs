@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The rules the jobs rest on: unlocks, level times, sounds, singletons and preferences.</summary>
+/// <summary>The rules that play rests on: unlocks, level times, sounds, singletons and preferences.</summary>
 public class RuleTests : GameTest
 {
     [Fact]
